@@ -42,6 +42,7 @@ public class MenuTests
 	[Fact]
 	public void MatchSetupSavesNamesAndSlidersThenStartsTheGame()
 	{
+		Play.Settings(0, 0);
 		Play.Menu();
 		Play.Run("button HotSeat", "wait 2", "type Player1 Anna Lee", "type Player2 Bob", "slide CoinsToWin 30", "slide StartCoins 7", "slide StartCrawfish 4", "slide SpawnCoins 2", "wait 0");
 		string screen = Commands.Show();

@@ -303,12 +303,7 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		private static System.Random random = new System.Random();
-
-		public static int seed
-		{
-			set { random = new System.Random(value); }
-		}
+		private static readonly System.Random random = new System.Random();
 
 		// max is left out, and min comes back when max equals min.
 		public static int Range(int min, int max)
