@@ -107,9 +107,9 @@ public static class Commands
 				screen.AppendLine(o.name + ": " + text.text);
 			}
 		}
-		if (active.Any(o => o.name == "HealthBar"))
+		GameObject bar = active.FirstOrDefault(o => o.name == "HealthBar");
+		if (bar != null)
 		{
-			GameObject bar = active.First(o => o.name == "HealthBar");
 			Color c = bar.GetComponent<Image>().color;
 			screen.AppendLine(string.Format(CultureInfo.InvariantCulture, "HealthBar: width {0:0.00}, colour ({1:0.0}, {2:0.0}, {3:0.0})", bar.transform.localScale.x, c.r, c.g, c.b));
 		}
@@ -164,27 +164,24 @@ public static class Commands
 	// No CanvasGroup above it is at alpha 0.
 	private static bool Visible(GameObject o)
 	{
-		for (Transform t = o.transform; t != null; t = t.parent)
-		{
-			CanvasGroup group = t.GetComponent<CanvasGroup>();
-			if (group != null && group.alpha == 0)
-			{
-				return false;
-			}
-		}
-		return true;
+		return !AnyGroupAbove(o.transform, group => group.alpha == 0);
 	}
 
 	private static bool Clickable(Button button)
 	{
-		for (Transform t = button.transform; t != null; t = t.parent)
+		return button.interactable && button.gameObject.activeInHierarchy && !AnyGroupAbove(button.transform, group => !group.interactable);
+	}
+
+	private static bool AnyGroupAbove(Transform t, Func<CanvasGroup, bool> test)
+	{
+		for (; t != null; t = t.parent)
 		{
 			CanvasGroup group = t.GetComponent<CanvasGroup>();
-			if (group != null && !group.interactable)
+			if (group != null && test(group))
 			{
-				return false;
+				return true;
 			}
 		}
-		return button.interactable && button.gameObject.activeInHierarchy;
+		return false;
 	}
 }
