@@ -201,9 +201,12 @@ public static class Scenes
 		game.fadeSpeed = 1;
 		uiInput.game = game;
 
-		Add<Lookatplayer>("Hint").transform.position = new Vector3(5, 1, 3);
+		Lookatplayer hint = Add<Lookatplayer>("Hint");
+		hint.transform.position = new Vector3(5, 1, 3);
+		hint.gameObject.AddComponent<MeshRenderer>();
 		cameraLookAt flag = Add<cameraLookAt>("Flag");
 		flag.transform.position = new Vector3(9, 1, 5);
+		flag.gameObject.AddComponent<MeshRenderer>();
 		flag.mainCam = camera.camera;
 	}
 

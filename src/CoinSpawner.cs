@@ -32,7 +32,7 @@ public class CoinSpawner : MonoBehaviour {
 			}
 			//Spot available
 			if (timeOut > 0) {
-				int newRandom = Random.Range(0, greenCoinOneIn-1);
+				int newRandom = Random.Range(0, greenCoinOneIn);
 				if (newRandom == 0) {
 					GameObject clone = (GameObject) Instantiate(greenCoin, findPosition, coin.transform.rotation);
 					mapInformation.AddCoin(findPosition, clone);

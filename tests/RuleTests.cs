@@ -123,6 +123,16 @@ public class RuleTests
 	}
 
 	[Fact]
+	public void SpawnerAtOneInTwoDropsBothCoinKinds()
+	{
+		Play.Match();
+		CoinSpawner spawner = Play.Get<CoinSpawner>("Game");
+		spawner.greenCoinOneIn = 2;
+		spawner.SpawnCoins(40, 40);
+		Assert.Equal(new[] { "Coin1", "Coin5" }, Play.All<CoinAnimation>().Select(coin => coin.gameObject.tag).Distinct().OrderBy(tag => tag));
+	}
+
+	[Fact]
 	public void HealthBarColoursAndTimerFormat()
 	{
 		Play.Match();
