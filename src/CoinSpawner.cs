@@ -31,7 +31,7 @@ public class CoinSpawner : MonoBehaviour {
 				if (mapInformation.Info(findPosition) == null) found = true;
 			}
 			//Spot available
-			if (timeOut > 0) {
+			if (found) {
 				int newRandom = Random.Range(0, greenCoinOneIn);
 				if (newRandom == 0) {
 					GameObject clone = (GameObject) Instantiate(greenCoin, findPosition, coin.transform.rotation);

@@ -13,7 +13,10 @@ public class Fade : MonoBehaviour {
 	}
 	
 	void Update () {
-		if (Input.GetMouseButton(0)) StartCoroutine(Fadein());
+		if (Input.GetMouseButton(0)) {
+			StartCoroutine(Fadein());
+			enabled = false;
+		}
 	}
 	
 	IEnumerator Fadeout() {

@@ -15,7 +15,7 @@ public class FishFlow : MonoBehaviour {
 		// The constant offsets dephase the three axes.
 		gameObject.transform.localRotation = Quaternion.Euler(
 			gameObject.transform.localRotation.x + (Mathf.Sin((Time.time * flowSpeed.x) + random + 124) * flowSize.x),
-			gameObject.transform.localRotation.y + (Mathf.Sin((Time.time * flowSpeed.x) + random + 431) * flowSize.y), 
-			gameObject.transform.localRotation.z + (Mathf.Sin((Time.time * flowSpeed.x) + random + 901) * flowSize.z));
+			gameObject.transform.localRotation.y + (Mathf.Sin((Time.time * flowSpeed.y) + random + 431) * flowSize.y), 
+			gameObject.transform.localRotation.z + (Mathf.Sin((Time.time * flowSpeed.z) + random + 901) * flowSize.z));
 	}
 }

@@ -88,6 +88,7 @@ public class Game : MonoBehaviour {
 			if (Input.GetMouseButton(0)) {
 				uiFeedback.FadeOutWin();
 				StartCoroutine(FadeOutToStartMenu());
+				gameState = GameState.StartMenu;
 			}
 			break;
 		case GameState.Placement:
@@ -99,7 +100,7 @@ public class Game : MonoBehaviour {
 	//Starting
 	private void StartGame () {
 		uiFeedback.UIStart();
-		SetPlayers(2, PlayerPrefs.GetInt("StartCrawfish"), PlayerPrefs.GetInt("StartCoins"));
+		SetPlayers(nrOfPlayers, PlayerPrefs.GetInt("StartCrawfish"), PlayerPrefs.GetInt("StartCoins"));
 		StartCoroutine(FadeInStart());
 		gameState = GameState.Idle;
 	}

@@ -133,7 +133,7 @@ public class GameCameraControl : MonoBehaviour {
 			}
 		}
 		else if ((mouseX < margin || Input.GetKey("a") || Input.GetKey("left")) && !Input.GetMouseButton(2)) {
-			if(Mathf.Abs(xSpeed) < maxSpeed) {
+			if(xSpeed > -maxSpeed) {
 				xSpeed -= cameraSpeed;
 			}
 		}
@@ -161,7 +161,7 @@ public class GameCameraControl : MonoBehaviour {
 			}
 		}
 		else if ((mouseY < margin || Input.GetKey("s") || Input.GetKey("down")) && !Input.GetMouseButton(2)) {
-			if(Mathf.Abs(zSpeed) < maxSpeed) {
+			if(zSpeed > -maxSpeed) {
 				zSpeed -= cameraSpeed;
 			}
 		}

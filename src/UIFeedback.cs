@@ -335,6 +335,7 @@ public class UIFeedback : MonoBehaviour
 	private IEnumerator FadeOutWinAnimation()
 	{
 		int i = 0;
+		winScreen.GetComponent<CanvasGroup>().interactable = false;
 		
 		while (winScreen.GetComponent<CanvasGroup>().alpha > 0)
 		{

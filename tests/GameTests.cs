@@ -143,6 +143,12 @@ public class GameTests
 		Transform camera = Camera.main.transform;
 		Play.Run("hold d 1", "wait 2");
 		Assert.True(camera.position.x > 5);
+		// At full speed one way, the opposite key turns the camera back.
+		float x = camera.position.x, z = camera.position.z;
+		Play.Run("hold d 1", "hold a 3");
+		Assert.True(camera.position.x < x);
+		Play.Run("hold w 1", "hold s 3");
+		Assert.True(camera.position.z < z);
 		float y = camera.position.y;
 		Play.Run("scroll 1", "wait 1");
 		Assert.True(camera.position.y > y);
@@ -162,7 +168,11 @@ public class GameTests
 		Assert.Equal(1, Play.Get<CanvasGroup>("WinScreen").alpha);
 		Assert.Equal(0, Play.Get<CanvasGroup>("HUD").alpha);
 		Assert.Contains("WinText: ", Commands.Show());
-		Play.Run("click 5 5", "wait 4");
+		// Further clicks while the fade runs start no second fade, and the win screen takes no input.
+		Play.Run("click 5 5", "click 5 5", "click 5 5", "wait 0.2");
+		Assert.NotNull(Play.Find("Game"));
+		Assert.False(Play.Get<CanvasGroup>("WinScreen").interactable);
+		Play.Run("wait 4");
 		Assert.NotNull(Play.Find("MenuCanvas"));
 
 		Play.Match();
