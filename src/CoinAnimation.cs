@@ -47,10 +47,10 @@ public class CoinAnimation : MonoBehaviour {
 		}
 		model.particleSystem.Emit(20);
 		audio.Play();
-		yield return StartCoroutine(WaitAndPrint());
+		yield return StartCoroutine(WaitAndDestroy());
 	}
 	
-	IEnumerator WaitAndPrint() {
+	IEnumerator WaitAndDestroy() {
     	// Destroying the object would stop its sound, so it waits 2 s first.
     	yield return new WaitForSeconds(2f);
     	Destroy(gameObject);
