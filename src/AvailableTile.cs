@@ -39,7 +39,7 @@ public class AvailableTile : MonoBehaviour {
 		// Set first so a running grow loop stops fighting the shrink.
 		destroy = true;
 		while(transform.localScale.x > 0.01f) {
-			transform.localScale = Vector3.Lerp(transform.localScale, new Vector3(0, 0, 0), shrinkSpeed * Time.deltaTime);
+			transform.localScale = Vector3.Lerp(transform.localScale, Vector3.zero, shrinkSpeed * Time.deltaTime);
 			yield return null;
 		}
 		Destroy(gameObject);

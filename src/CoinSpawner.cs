@@ -19,7 +19,7 @@ public class CoinSpawner : MonoBehaviour {
 			bool found = false;
 			// Keeps the first and last two z rows coin-free.
 			int galleyPosition = 2;
-			Vector3 findPosition = new Vector3(0, 0, 0);
+			Vector3 findPosition = Vector3.zero;
 			
 			//Find free spot
 			int timeOut = 100;

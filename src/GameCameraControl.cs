@@ -32,7 +32,7 @@ public class GameCameraControl : MonoBehaviour {
 	
 	public Camera mainCamera;
 	
-	private Vector3 speed = new Vector3(0,0,0);
+	private Vector3 speed = Vector3.zero;
 	private float xSpeed;
 	private float ySpeed;
 	private float zSpeed;

@@ -47,7 +47,7 @@ public class Mouse : MonoBehaviour {
 			return ray.GetPoint(raydist);
 		} else {
 			// A ray missing the y=0 plane yields the origin, so grid lookups report tile (0, 0).
-			return new Vector3(0,0,0);
+			return Vector3.zero;
 		}
 	}
 }
