@@ -78,12 +78,12 @@ public class UIFeedback : MonoBehaviour
 		if (activePlayer != null)
 		{
 			this.activePlayer = activePlayer;
-			turn.GetComponent<Text>().text = "turn " + activePlayer.Turn;
-			playerName.GetComponent<Text>().text = activePlayer.Name;
-			crawfish.GetComponent<Text>().text = activePlayer.Crawfish + "/" + activePlayer.CrawfishCap;
+			turn.text = "turn " + activePlayer.Turn;
+			playerName.text = activePlayer.Name;
+			crawfish.text = activePlayer.Crawfish + "/" + activePlayer.CrawfishCap;
 			// The target shown is read from the value HotSeatMenu saved, so it matches the match
 			// settings.
-			coins.GetComponent<Text>().text = activePlayer.Coins + "/" + PlayerPrefs.GetInt("CoinsToWin");
+			coins.text = activePlayer.Coins + "/" + PlayerPrefs.GetInt("CoinsToWin");
 			UpdateUnitButtons();
 		}
 		
@@ -320,11 +320,11 @@ public class UIFeedback : MonoBehaviour
 	private IEnumerator FadeInWinAnimation()
 	{
 		int i = 0;
-		winScreen.GetComponent<CanvasGroup>().interactable = true;
+		winScreen.interactable = true;
 		
-		while (winScreen.GetComponent<CanvasGroup>().alpha < 1)
+		while (winScreen.alpha < 1)
 		{
-			winScreen.GetComponent<CanvasGroup>().alpha = Mathf.Clamp(Mathf.Lerp(winScreen.GetComponent<CanvasGroup>().alpha, 1.1f, i * Time.deltaTime * fadeSpeed), 0, 1);
+			winScreen.alpha = Mathf.Clamp(Mathf.Lerp(winScreen.alpha, 1.1f, i * Time.deltaTime * fadeSpeed), 0, 1);
 			i++;
 			yield return null;
 		}
@@ -335,17 +335,17 @@ public class UIFeedback : MonoBehaviour
 	private IEnumerator FadeOutWinAnimation()
 	{
 		int i = 0;
-		winScreen.GetComponent<CanvasGroup>().interactable = false;
+		winScreen.interactable = false;
 		
-		while (winScreen.GetComponent<CanvasGroup>().alpha > 0)
+		while (winScreen.alpha > 0)
 		{
 			// Dividing by two makes this fade half as fast as the others.
-			winScreen.GetComponent<CanvasGroup>().alpha = Mathf.Clamp(Mathf.Lerp(winScreen.GetComponent<CanvasGroup>().alpha, -0.1f, i * Time.deltaTime * fadeSpeed / 2), 0, 1);
+			winScreen.alpha = Mathf.Clamp(Mathf.Lerp(winScreen.alpha, -0.1f, i * Time.deltaTime * fadeSpeed / 2), 0, 1);
 			i++;
 			yield return null;
 		}
 		
-		winScreen.GetComponent<CanvasGroup>().alpha = 0;
+		winScreen.alpha = 0;
 		yield return null;
 	}
 	
