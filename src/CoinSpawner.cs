@@ -5,7 +5,6 @@ public class CoinSpawner : MonoBehaviour {
 	public GameObject coin;
 	public GameObject greenCoin;
 	public int greenCoinOneIn;
-	private int timeOut;
 
 	public void SpawnCoins(int min, int max) {
 		if (greenCoinOneIn < 1) {

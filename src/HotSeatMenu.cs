@@ -17,7 +17,6 @@ public class HotSeatMenu : MonoBehaviour
 	public Text startCrawfishText;
 	public Slider spawnCoins;
 	public Text spawnCoinsText;
-	private Button startButton;
 	
 	/// <summary>
 	/// Updates the slider labels every frame, so they always match the sliders.
